@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[RequireComponent (typeof(Camera))]
+[ExecuteInEditMode]
+public class CameraFixer : MonoBehaviour
+{
+	public float ratioH = 16;
+	public float ratioW = 10;
+	
+	private void Awake ()
+	{
+		// Aspect is width over height, so the defaults 16/10 give 1.6. It is set only once, in
+		// Awake.
+		camera.aspect = ratioH / ratioW;
+	}
+	
+}

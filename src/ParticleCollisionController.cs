@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class ParticleCollisionController : MonoBehaviour {
+	
+	GameObject childObject;
+	SpriteRenderer csr;
+	private int tmp = 0;
+	// Use this for initialization
+	void Start () {
+		
+		
+		
+	}
+	
+	void OnParticleCollision (GameObject other)
+	{
+		// Only the last object hit is remembered, so repeated particle hits on it score once.
+		if (tmp != other.GetHashCode ()) {
+			childObject = other.transform.GetChild (0).gameObject;
+						// After retagging, the child no longer matches MarsikController's
+						// "2dObstacle" check.
+						childObject.tag = "Respawn";
+						csr = childObject.GetComponent<SpriteRenderer> ();
+						csr.enabled = false;
+						other.particleSystem.enableEmission = true;
+						GameCounterController.score ++;
+						
+						
+			tmp = other.GetHashCode ();
+		}
+			
+	}
+}
