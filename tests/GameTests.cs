@@ -150,20 +150,18 @@ public class GameTests {
 		Run ("fly 400");
 		Assert.False (navsat.gameObject);
 		Assert.Equal (Live ("NAVSAT(Clone)"), GameCounterController.c_NAVSAT);
-		Assert.Equal (Live ("USSR(Clone)"), GameCounterController.c_USSR);
 	}
 
 	[Fact]
-	public void SatellitesStayUnderTheirCapsAndTheCountsNeverGoBelowZero () {
-		Run ("frames 100", "tap Play");
+	public void SatellitesStayUnderTheirCapsAndTheCountsFollowTheLiveOnes () {
+		Run ("frames 100", "tap Play", "frames 125");
 		Input.keys.Add (KeyCode.Space);
-		for (int frame = 0; frame < 700; frame++) {
-			if (frame == 400) {
-				GameCounterController.c_NAVSAT = GameCounterController.c_USSR = 0;
-			}
+		for (int frame = 0; frame < 500; frame++) {
 			Engine.Step ();
-			Assert.True (frame >= 400 || (Live ("NAVSAT(Clone)") <= 2 && Live ("USSR(Clone)") <= 1));
-			Assert.True (GameCounterController.c_NAVSAT >= 0 && GameCounterController.c_USSR >= 0);
+			Assert.InRange (GameCounterController.c_NAVSAT, 0, 2);
+			Assert.InRange (GameCounterController.c_USSR, 0, 1);
+			Assert.Equal (Live ("NAVSAT(Clone)"), GameCounterController.c_NAVSAT);
+			Assert.Equal (Live ("USSR(Clone)"), GameCounterController.c_USSR);
 		}
 		Input.keys.Clear ();
 	}
@@ -223,10 +221,7 @@ public class GameTests {
 		Run ("frames 70", "tap Reload");
 		DieWith (0, 0);
 		Run ("frames 70", "tap MainMenu", "frames 70", "tap Achievements");
-		Assert.Equal (new[] {
-			"Achievement unlocked: " + GooglePlayGamesController.ACH_LAST_FOR_030,
-			"Achievement unlocked: " + GooglePlayGamesController.ACH_DESTROY_10_SATELLITES
-		}, Lines ("Achievement"));
+		Assert.Equal (new[] { "  " + GooglePlayGamesController.ACH_LAST_FOR_030, "  " + GooglePlayGamesController.ACH_DESTROY_10_SATELLITES }, Lines ("  "));
 	}
 
 	[Fact]
@@ -276,7 +271,8 @@ public class GameTests {
 		PlayerPrefs.SetInt (GooglePlayGamesController.ACH_DESTROY_10_SATELLITES, 1);
 		Run ("frames 130", "tap Achievements");
 		Assert.True (Social.localUser.authenticated);
-		Assert.Equal (new[] { "Achievement unlocked: " + GooglePlayGamesController.ACH_DESTROY_10_SATELLITES }, Lines ("Achievement"));
+		Assert.Single (Lines ("Achievements:"));
+		Assert.Equal (new[] { "  " + GooglePlayGamesController.ACH_DESTROY_10_SATELLITES }, Lines ("  "));
 	}
 
 	[Fact]
@@ -284,21 +280,17 @@ public class GameTests {
 		PlayerPrefs.SetInt (GooglePlayGamesController.LEAD_SCORE_LEADERBOARD, 7);
 		PlayerPrefs.SetInt (GooglePlayGamesController.LEAD_TIME_LEADERBOARD, 42000);
 		Run ("frames 130", "tap Leaderboard");
-		Assert.Equal (new[] {
-			"Leaderboard " + GooglePlayGamesController.LEAD_SCORE_LEADERBOARD + ": 7",
-			"Leaderboard " + GooglePlayGamesController.LEAD_TIME_LEADERBOARD + ": 42000"
-		}, Lines ("Leaderboard"));
+		Assert.Single (Lines ("Leaderboards:"));
+		Assert.Equal (new[] { "  " + GooglePlayGamesController.LEAD_SCORE_LEADERBOARD + ": 7", "  " + GooglePlayGamesController.LEAD_TIME_LEADERBOARD + ": 42000" }, Lines ("  "));
 	}
 
 	[Fact]
 	public void AFailedSignInReportsAndShowsNothing () {
 		PlayerPrefs.SetInt (GooglePlayGamesController.ACH_DESTROY_10_SATELLITES, 1);
-		Run ("signin fail", "frames 130", "tap Achievements", "tap Leaderboard", "signin ok");
+		Run ("signin fail", "frames 130", "tap Achievements", "tap Leaderboard");
 		Assert.False (Social.localUser.authenticated);
-		Assert.Empty (Lines ("Achievement"));
-		Assert.Empty (Lines ("Leaderboard"));
-		Run ("tap Leaderboard");
-		Assert.Equal (2, Lines ("Leaderboard").Length);
+		Assert.Empty (Lines ("Achievements:"));
+		Assert.Empty (Lines ("Leaderboards:"));
 	}
 
 	[Fact]

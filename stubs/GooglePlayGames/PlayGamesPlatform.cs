@@ -1,6 +1,7 @@
 // Stand-in for Google Play Games (sign-in, leaderboards, achievements), which can't be had here.
 // Activate makes it the platform that UnityEngine.Social hands on to; it keeps what the game
-// reports while the user is signed in, and its boards and achievement list print what it kept.
+// reports while the user is signed in, and its boards and achievement list print what it kept,
+// under a heading line.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -56,14 +57,16 @@ namespace GooglePlayGames {
 		}
 
 		public void ShowLeaderboardUI () {
+			Console.WriteLine ("Leaderboards:");
 			foreach (KeyValuePair<string, long> board in scores) {
-				Console.WriteLine ("Leaderboard " + board.Key + ": " + board.Value);
+				Console.WriteLine ("  " + board.Key + ": " + board.Value);
 			}
 		}
 
 		public void ShowAchievementsUI () {
+			Console.WriteLine ("Achievements:");
 			foreach (string achievementID in unlocked) {
-				Console.WriteLine ("Achievement unlocked: " + achievementID);
+				Console.WriteLine ("  " + achievementID);
 			}
 		}
 	}
