@@ -6,6 +6,8 @@ using GooglePlayGames.BasicApi;
 using UnityEngine;
 using Xunit;
 
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
 /// <summary>
 /// Each test plays the start's scenes on the engine stand-in, from a fresh menu. The engine keeps
 /// its state in statics, so the tests run one after another, as they do in one class.
