@@ -1,6 +1,6 @@
 // Stand-in for Unity's object model (UnityEngine.Object, Component, GameObject, Transform): only
-// what the game's scripts call, plus AddComponent, GameObject.Find and Transform.localPosition,
-// which the start uses to build its scenes.
+// what the game's scripts call, plus AddComponent, GameObject.Find, Transform.localPosition and
+// the parent setter, which the start uses to build its scenes.
 using System.Collections.Generic;
 
 namespace UnityEngine {
