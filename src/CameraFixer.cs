@@ -9,9 +9,9 @@ public class CameraFixer : MonoBehaviour
 	
 	private void Awake ()
 	{
-		// Aspect is width over height, so the defaults 16/10 give 1.6. It is set only once, in
+		// Aspect is width over height, so the defaults 10/16 give 0.625. It is set only once, in
 		// Awake.
-		camera.aspect = ratioH / ratioW;
+		camera.aspect = ratioW / ratioH;
 	}
 	
 }

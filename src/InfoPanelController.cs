@@ -25,9 +25,7 @@ public class InfoPanelController : MonoBehaviour {
 	{
 		newRecord.enabled = false;
 		string scoreFlag = string.Empty, timeFlag = string.Empty;
-		// The cast applies before the multiply, so only whole seconds survive: 75.9 s becomes 75 ×
-		// 1000 = 75000 ms.
-		int timeInMilis = (int) GameController.timeSpan.TotalSeconds * 1000;
+		int timeInMilis = (int) (GameController.timeSpan.TotalSeconds * 1000);
 		// Strictly greater only, so a tie never counts as a record, and neither does a first score
 		// of 0.
 		if(GooglePlayGamesController.isBestScore(GameCounterController.score)) 

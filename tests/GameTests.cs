@@ -59,7 +59,7 @@ public class GameTests {
 	[Fact]
 	public void MenuCoverFadesOutThenTheButtonsFadeInOneAfterAnother () {
 		Run ("frames 75");
-		Assert.Equal (1.6f, Camera.main.aspect);
+		Assert.Equal (0.625f, Camera.main.aspect);
 		Assert.Equal (0, Find<SpriteRenderer> ("Cover").color.a);
 		Assert.InRange (Find<SpriteRenderer> ("Play").color.a, 0.1f, 0.9f);
 		Assert.False (Find<ButtonController> ("Play").isActive);
@@ -192,7 +192,7 @@ public class GameTests {
 		Assert.Equal ("Score: 0", Find<GUIText> ("FinalScore").text);
 		Assert.Equal ("+Time: 00:05", Find<GUIText> ("FinalTime").text);
 		Assert.True (Find<GUIText> ("NewRecord").enabled);
-		Assert.Equal (5000, GooglePlayGamesController.GetBestTime ());
+		Assert.Equal (5533, GooglePlayGamesController.GetBestTime ());
 		Assert.Equal ("Ad banner shown", Lines ("Ad").Last ());
 	}
 
@@ -202,7 +202,7 @@ public class GameTests {
 		DieWith (7, 0);
 		Assert.Equal ("Score: 0", Find<GUIText> ("FinalScore").text);
 		Assert.Equal ("+Time: 00:07", Find<GUIText> ("FinalTime").text);
-		Assert.Equal (7000, GooglePlayGamesController.GetBestTime ());
+		Assert.Equal (7016, GooglePlayGamesController.GetBestTime ());
 		Run ("frames 70", "tap Reload");
 		DieWith (7, 2);
 		Assert.Equal ("+Score: 2", Find<GUIText> ("FinalScore").text);
