@@ -20,18 +20,18 @@ public class GoogleAchievement{
 	public void updateAchievementStatus ()
 	{
 		// An unknown type leaves −1, which is below any non-negative threshold.
-		int tmp = -1;
+		int value = -1;
 		if (valueType.Equals(ValueType.SCORE))
 		{
-			tmp = GameCounterController.score;	
+			value = GameCounterController.score;	
 		}
 		if (valueType.Equals(ValueType.TIME))
 		{
-			tmp = (int) GameController.timeSpan.TotalSeconds;
+			value = (int) GameController.timeSpan.TotalSeconds;
 		}
 
 		// This only ever sets achieved; a weaker later run never clears it.
-		if (checkIfAchieved(tmp)) 
+		if (checkIfAchieved(value)) 
 		{
 			achieved = true;
 			save();

@@ -4,7 +4,7 @@ public class ParticleCollisionController : MonoBehaviour {
 	
 	GameObject childObject;
 	SpriteRenderer csr;
-	private int tmp = 0;
+	private int lastHitHashCode = 0;
 	// Use this for initialization
 	void Start () {
 		
@@ -15,7 +15,7 @@ public class ParticleCollisionController : MonoBehaviour {
 	void OnParticleCollision (GameObject other)
 	{
 		// Only the last object hit is remembered, so repeated particle hits on it score once.
-		if (tmp != other.GetHashCode ()) {
+		if (lastHitHashCode != other.GetHashCode ()) {
 			childObject = other.transform.GetChild (0).gameObject;
 						// After retagging, the child no longer matches MarsikController's
 						// "2dObstacle" check.
@@ -26,7 +26,7 @@ public class ParticleCollisionController : MonoBehaviour {
 						GameCounterController.score ++;
 						
 						
-			tmp = other.GetHashCode ();
+			lastHitHashCode = other.GetHashCode ();
 		}
 			
 	}
