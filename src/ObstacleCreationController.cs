@@ -12,7 +12,6 @@ public class ObstacleCreationController : MonoBehaviour {
 	
 	private float cic_NAVSAT;
 	private float cic_USSR;
-	private GameObject obj;
 	
 	// Use this for initialization
 	void Start () {
